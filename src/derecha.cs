@@ -14,7 +14,7 @@ public class derecha : MonoBehaviour
     void Start()
     {
         hinge = GetComponent<HingeJoint>();
-        spring = GetComponent<JointSpring>();
+        spring = hinge.spring;
     }
 
     // Update is called once per frame
@@ -53,12 +53,7 @@ public class derecha : MonoBehaviour
         {
             // Screen.width / 2 uses integer division, so 1081 gives 540. A touch exactly on that
             // column leaves the keyboard result.
-            if (touch.position.x < Screen.width / 2) //Si el dedo toca la pantalla del lado izquierdo no se activará la derecha 
-            {
-                spring.targetPosition = restPosition;
-                x = 0;
-            }
-            else if (touch.position.x > Screen.width / 2) //Si el dedo toca la pantalla del lado derecho se activará la derecha 
+            if (touch.position.x > Screen.width / 2) //Si el dedo toca la pantalla del lado derecho se activará la derecha 
             {
                 spring.targetPosition = pressedPosition;
                 x = 1;

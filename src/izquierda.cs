@@ -14,7 +14,7 @@ public class izquierda : MonoBehaviour
     void Start()
     {
         hinge = GetComponent<HingeJoint>();
-        spring = GetComponent<JointSpring>();
+        spring = hinge.spring;
     }
 
     // Update is called once per frame
@@ -57,11 +57,6 @@ public class izquierda : MonoBehaviour
             {
                 spring.targetPosition = pressedPosition;
                 x = 1;
-            }
-            else if (touch.position.x > Screen.width / 2) //Si el dedo toca la pantalla del lado derecho la izquierda no se activará
-            {
-                spring.targetPosition = restPosition;
-                x = 0;
             }
         }
     }

@@ -18,7 +18,7 @@ public class paddle1_1 : MonoBehaviour
     void Start()
     {
         hinge = GetComponent<HingeJoint>(); //El HingeJoint le da una articulación al objeto para que se mueva de la manera deseada, le da movilidad gracias a la posición de descanso y la parte presionada que se asignará más tarde
-        spring = GetComponent<JointSpring>();
+        spring = hinge.spring;
     }
 
     // Update is called once per frame
@@ -53,8 +53,7 @@ public class paddle1_1 : MonoBehaviour
             x = 0;
             }
 
-            // Touches override the keyboard, and the last touch decides. Left half presses the
-            // paddle, right half releases it.
+            // A touch on the left half presses the paddle, whatever the keyboard says.
             foreach (Touch touch in Input.touches)
             {
             // Integer division: a width of 1081 gives 540, and a touch exactly there keeps the
@@ -63,11 +62,6 @@ public class paddle1_1 : MonoBehaviour
             {
                 spring.targetPosition = pressedPosition;
                 x = 1;
-            }
-            else if (touch.position.x > Screen.width / 2)
-            {
-                spring.targetPosition = restPosition;
-                x = 0;
             }
         }
     }

@@ -76,16 +76,16 @@ public class TableTests
         script.ButtonName = button;
         script.restPosition = 5;
         flipper.SendMessage("Start");
-        // Screen.width / 2 is 540: a touch there leaves the keyboard's result. The last touch decides.
+        // Screen.width / 2 is 540: a touch there, or on the other half, leaves the keyboard's result.
         var frames = new (bool held, float[] touches, bool pressed)[]
         {
             (true, new float[0], true),
             (false, new float[0], false),
             (false, new[] { pressing }, true),
-            (true, new[] { other }, false),
-            (true, new[] { 540f }, true),
+            (true, new[] { other }, true),
+            (false, new[] { other }, false),
             (false, new[] { 540f }, false),
-            (false, new[] { other, pressing }, true),
+            (false, new[] { pressing, other }, true),
         };
         foreach (var frame in frames)
         {
