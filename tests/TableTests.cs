@@ -99,7 +99,7 @@ public class TableTests
             flipper.SendMessage("Update");
             flipper.SendMessage("Update");
 
-            Assert.Equal(frame.pressed ? 1 : 0, (int)script.x);
+            Assert.Equal(frame.pressed ? 1 : 0, script.x);
             Assert.Equal(frame.pressed ? -45f : 5f, hinge.spring.targetPosition);
             Assert.Equal(10000f, hinge.spring.spring);
             Assert.Equal(24f, hinge.spring.damper);
